@@ -1456,9 +1456,9 @@ namespace Gui
 		{
 			Process process = new Process();
 			process.StartInfo.UseShellExecute = true;
-			// The path is quoted because the startup folder may contain spaces. Shell execution
-			// opens the help file with its associated program.
-			process.StartInfo.FileName = "\"" + Application.StartupPath + "/" + HelpFileName + "\"";
+			// Shell execution opens the help file with its associated program. The path is not
+			// quoted: Mono takes quotes as part of the name, and a folder with spaces needs none.
+			process.StartInfo.FileName = Application.StartupPath + "/" + HelpFileName;
 			process.Start();
 		}
 		

@@ -9,7 +9,6 @@ using Gui.ToMdp;
 using Gui.Utils;
 using Gui.Translator.ToMdp;
 using Gui.Translator;
-using UG2mdpGui;
 
 
 namespace UG2MDP
@@ -261,7 +260,7 @@ namespace UG2MDP
 			// as "acis_ver = 1;".
 			sw.WriteLine("acis_ver = " + ((Int32)(item.FileNode.CnfData as ToMdpConfig).AcisVersion+1).ToString() + ";");
 
-			if((item.FileNode.CnfData as ToMdpConfig).FileType == EFileType.BinaryType)
+			if((item.FileNode.CnfData as ToMdpConfig).FileType == EFileType.Binary)
 				sw.WriteLine("file_type = 1;");
 			else
 				sw.WriteLine("file_type = 2;");

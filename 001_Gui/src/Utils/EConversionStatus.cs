@@ -1,0 +1,10 @@
+namespace Gui.Utils
+{
+	public enum EConversionStatus
+	{
+		NotYetConverted,
+		Converting,
+		Converted,
+		Failed
+	}
+}

@@ -1,0 +1,110 @@
+using System;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	/// <summary>
+	/// Runs the forms on one thread of their own with a message loop, as a program does, and
+	/// answers the modal windows that a call opens.
+	/// </summary>
+	public static class Ui
+	{
+		static Control marshal = Start();
+
+		static Control Start()
+		{
+			Control control = null;
+			ManualResetEvent ready = new ManualResetEvent(false);
+			Thread thread = new Thread(delegate()
+			{
+				control = new Control();
+				control.CreateControl();
+				ready.Set();
+				Application.Run();
+			});
+			thread.IsBackground = true;
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+			ready.WaitOne();
+			return control;
+		}
+
+		public static T Run<T>(Func<T> f)
+		{
+			return (T)marshal.Invoke(f);
+		}
+
+		public static void Run(Action a)
+		{
+			marshal.Invoke(a);
+		}
+
+		/// <summary>
+		/// Starts the call, hands each modal window it opens to the next answer, in order, and
+		/// waits for the call to end.
+		/// </summary>
+		public static void WithModals(Action call, params Action<Form>[] answers)
+		{
+			IAsyncResult result = marshal.BeginInvoke(call);
+			Form last = null;
+			foreach (Action<Form> answer in answers)
+			{
+				Form modal = WaitFor(delegate { Form f = TopModal(); return f != last ? f : null; });
+				last = modal;
+				Run(delegate { answer(modal); });
+			}
+			WaitFor(delegate { return result.IsCompleted ? marshal : null; });
+			marshal.EndInvoke(result);
+		}
+
+		public static T WaitFor<T>(Func<T> found) where T : class
+		{
+			DateTime end = DateTime.Now.AddSeconds(20);
+			while (DateTime.Now < end)
+			{
+				T t = Run(found);
+				if (t != null)
+				{
+					return t;
+				}
+				Thread.Sleep(50);
+			}
+			throw new TimeoutException();
+		}
+
+		static Form TopModal()
+		{
+			Form top = null;
+			foreach (Form f in Application.OpenForms)
+			{
+				if (f.Modal && f.Visible)
+				{
+					top = f;
+				}
+			}
+			return top;
+		}
+
+		public static object Field(object o, string name)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo fi = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (fi != null)
+				{
+					return fi.GetValue(o);
+				}
+			}
+			throw new MissingFieldException(name);
+		}
+
+		public static void Click(object o, string menuItemName)
+		{
+			((MenuItem)Field(o, menuItemName)).PerformClick();
+		}
+	}
+}
