@@ -24,7 +24,11 @@ namespace Tests
 				control = new Control();
 				control.CreateControl();
 				ready.Set();
-				Application.Run();
+				// File > Exit ends the loop through Application.Exit; the next test needs it again.
+				while (true)
+				{
+					Application.Run();
+				}
 			});
 			thread.IsBackground = true;
 			thread.SetApartmentState(ApartmentState.STA);
@@ -49,14 +53,32 @@ namespace Tests
 		/// </summary>
 		public static void WithModals(Action call, params Action<Form>[] answers)
 		{
-			IAsyncResult result = marshal.BeginInvoke(call);
+			IAsyncResult result = Begin(call);
 			Form last = null;
 			foreach (Action<Form> answer in answers)
 			{
-				Form modal = WaitFor(delegate { Form f = TopModal(); return f != last ? f : null; });
+				Form modal = NextModal(last);
 				last = modal;
 				Run(delegate { answer(modal); });
 			}
+			End(result);
+		}
+
+		public static IAsyncResult Begin(Action call)
+		{
+			return marshal.BeginInvoke(call);
+		}
+
+		/// <summary>
+		/// The modal window on top, once it is another than the one given.
+		/// </summary>
+		public static Form NextModal(Form previous)
+		{
+			return WaitFor(delegate { Form f = TopModal(); return f != previous ? f : null; });
+		}
+
+		public static void End(IAsyncResult result)
+		{
 			WaitFor(delegate { return result.IsCompleted ? marshal : null; });
 			marshal.EndInvoke(result);
 		}
@@ -76,7 +98,7 @@ namespace Tests
 			throw new TimeoutException();
 		}
 
-		static Form TopModal()
+		public static Form TopModal()
 		{
 			Form top = null;
 			foreach (Form f in Application.OpenForms)

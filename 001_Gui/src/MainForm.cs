@@ -236,18 +236,18 @@ namespace Gui
 			{
 				if (Environment.GetEnvironmentVariable("LANG").StartsWith("ja"))
 				{
-					Application.CurrentCulture = new System.Globalization.CultureInfo("ja-JP");
+					System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ja-JP");
 					System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("ja");
 				}
 				else
 				{
-					Application.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+					System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 					System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.InvariantCulture;
 				}
 			}
 			else
 			{
-				Application.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+				System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 				System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.InvariantCulture;				
 			}
 

@@ -184,7 +184,6 @@ namespace Gui.FromMdp
 			this.AcceptButton = this.buttonOK;
 			this.CancelButton = this.buttonCancel;
 			this.ClientSize = new System.Drawing.Size(424, 164);
-			this.ControlBox = false;
 			this.Controls.Add(this.groupBoxFormat);
 			this.Controls.Add(this.labelOutputFile);
 			this.Controls.Add(this.textBoxOutputFile);

@@ -690,6 +690,21 @@ namespace Gui.ToMdp
 				}
 				groupBoxFileType.Enabled = false;
 			}
+			else
+			{
+				// Mixed save types: no save type is shown, so OK waits for one to be picked.
+				radioButtonMdp.Checked = false;
+				radioButtonMdz.Checked = false;
+				radioButtonSat.Checked = false;
+				radioButtonASCII.Checked = cnfData.FileType == EFileType.ASCII;
+				radioButtonBinary.Checked = cnfData.FileType == EFileType.Binary;
+			}
+			if (cnfData.FileType == EFileType.None)
+			{
+				// Mixed file types: neither is shown.
+				radioButtonASCII.Checked = false;
+				radioButtonBinary.Checked = false;
+			}
 			if (cnfData.AcisVersion == ToMdpConfig.AcisVersions.Length)
 			{
 				comboBoxAcisVersion.SelectedText = "";
