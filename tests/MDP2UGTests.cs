@@ -85,7 +85,7 @@ namespace Tests
 			});
 			Form browser = Ui.NextModal(options);
 			Ui.Run(delegate { Ok(browser); });
-			Ui.WaitFor(delegate { return Ui.TopModal() == options ? options : null; });
+			Ui.Closed(browser);
 			Ui.Run(delegate { Get<Button>(options, "buttonOK").PerformClick(); });
 			Ui.End(shown);
 			foreach (FileNodeListViewItem row in Rows(form))

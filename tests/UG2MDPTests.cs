@@ -211,12 +211,13 @@ namespace Tests
 				Ui.Run(delegate { resurface.Checked = value == "True"; Later(options, options.buttonSave.PerformClick); });
 				Form preset = Ui.NextModal(options);
 				Ui.Run(delegate { ((PresetDialog)preset).PresetName = "p1"; Ok(preset); });
+				Ui.Closed(preset);
 				if (value == "False")
 				{
 					Form box = Ui.NextModal(preset);
 					Ui.Run(delegate { Message(Gui.ResourceManager.GetString("string.overwritePreset"))(box); });
+					Ui.Closed(box);
 				}
-				Ui.WaitFor(delegate { return Ui.TopModal() == options ? options : null; });
 			}
 			Assert.Single(options.PresetOptionsList);
 			Assert.Equal("False", ((Parameter)options.PresetOptionsList[0]).Parameters["Resurface"]);
@@ -241,7 +242,7 @@ namespace Tests
 			});
 			Form delete = Ui.NextModal(options);
 			Ui.Run(delegate { Get<ComboBox>(delete, "comboBoxPresets").SelectedIndex = 0; delete.DialogResult = DialogResult.Abort; });
-			Ui.WaitFor(delegate { return Ui.TopModal() == options ? options : null; });
+			Ui.Closed(delete);
 			Ui.Run(delegate { Cancel(options); });
 			Ui.End(shown);
 			Assert.Empty(options.PresetOptionsList);
@@ -314,7 +315,7 @@ namespace Tests
 		public void StopEndsTheRunAndLeavesTheRestUnconverted()
 		{
 			UG2MDPMain form = StartUG2MDP();
-			string[] names = new string[12];
+			string[] names = new string[30];
 			for (int i = 0; i < names.Length; i++) names[i] = "p" + i + ".prt";
 			Add(form, Files(TempDir(), names));
 			Ui.Run(delegate { Toolbar(form, "toolBarButtonGo"); });

@@ -74,7 +74,22 @@ namespace Tests
 		/// </summary>
 		public static Form NextModal(Form previous)
 		{
-			return WaitFor(delegate { Form f = TopModal(); return f != previous ? f : null; });
+			return WaitFor(delegate
+			{
+				// A closed window counts once its ShowDialog has returned to the code that opened it.
+				if (previous != null && !previous.Visible && previous.Modal)
+					return null;
+				Form f = TopModal();
+				return f != previous ? f : null;
+			});
+		}
+
+		/// <summary>
+		/// Waits until the window is closed and its ShowDialog has returned.
+		/// </summary>
+		public static void Closed(Form form)
+		{
+			WaitFor(delegate { return form.Visible || form.Modal ? null : form; });
 		}
 
 		public static void End(IAsyncResult result)
@@ -95,7 +110,12 @@ namespace Tests
 				}
 				Thread.Sleep(50);
 			}
-			throw new TimeoutException();
+			throw new TimeoutException("open windows: " + Run(delegate
+			{
+				string open = "";
+				foreach (Form f in Application.OpenForms) open += f.GetType().Name + (f.Modal ? " modal" : "") + (f.Visible ? " visible" : "") + "; ";
+				return open;
+			}));
 		}
 
 		public static Form TopModal()
