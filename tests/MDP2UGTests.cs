@@ -43,8 +43,7 @@ namespace Tests
 			string[] files = Files(TempDir(), "a.mdp", "b.MDZ", "c.prt");
 			MDP2UGMain form = StartMDP2UG();
 			Add(form, files[0]);
-			DragEventArgs drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { files[1], files[2] }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
-			Ui.WithModals(delegate { Raise(form.fileListControl.listView, "OnDragDrop", drop); }, Message(files[2]));
+			Ui.WithModals(delegate { Drop(form, files[1], files[2]); }, Message(files[2]));
 			FileNodeListViewItem[] rows = Rows(form);
 			Assert.Equal(2, rows.Length);
 			Assert.Equal(Path.ChangeExtension(files[0], ".prt"), rows[0].FileNode.OutputFileName);

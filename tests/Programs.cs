@@ -154,6 +154,16 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// Drops the files on the list, as a file manager does.
+		/// </summary>
+		public static void Drop(MainForm form, params string[] paths)
+		{
+			DragEventArgs drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+			Raise(form.fileListControl.listView, "OnDragEnter", drop);
+			Raise(form.fileListControl.listView, "OnDragDrop", drop);
+		}
+
+		/// <summary>
 		/// Answers an open or save dialog with the files typed into its name box.
 		/// </summary>
 		public static Action<Form> OpenFiles(params string[] paths)

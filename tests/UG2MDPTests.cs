@@ -82,12 +82,7 @@ namespace Tests
 		{
 			string[] files = Files(TempDir(), "a.PRT", "b.txt", "c.stp");
 			UG2MDPMain form = StartUG2MDP();
-			DragEventArgs drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
-			Ui.WithModals(delegate
-			{
-				Raise(form.fileListControl.listView, "OnDragEnter", drop);
-				Raise(form.fileListControl.listView, "OnDragDrop", drop);
-			}, delegate(Form box)
+			Ui.WithModals(delegate { Drop(form, files); }, delegate(Form box)
 			{
 				Assert.Contains(Gui.ResourceManager.GetString("string.IncorrectFileType") + "\r\n" + files[1] + "\r\n" + files[2], MessageText(box));
 				Ok(box);
@@ -317,8 +312,7 @@ namespace Tests
 			UG2MDPMain form = StartUG2MDP();
 			string[] names = new string[30];
 			for (int i = 0; i < names.Length; i++) names[i] = "p" + i + ".prt";
-			Add(form, Files(TempDir(), names));
-			Ui.Run(delegate { Toolbar(form, "toolBarButtonGo"); });
+			Ui.Run(delegate { Drop(form, Files(TempDir(), names)); Toolbar(form, "toolBarButtonGo"); });
 			Assert.False(Get<ToolBarButton>(form, "toolBarButtonGo").Enabled);
 			Ui.WaitFor(delegate { return Rows(form)[0].FileNode.ConversionStatus == EConversionStatus.Converted ? form : null; });
 			Ui.Run(delegate { Toolbar(form, "toolBarButtonStop"); });

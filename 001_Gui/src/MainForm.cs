@@ -787,6 +787,9 @@ namespace Gui
 				{
 					FileInfo fileInfo;
 					
+					// Rows are added selected; the list lays them out once at EndUpdate. (Mono's list
+					// fails on a selected row added beyond the rows it has laid out.)
+					fileListControl.listView.BeginUpdate();
 					if (TranslatorType == Gui.Translator.TranslatorType.ToMdp)
 					{
 						for (int i = 0; i < AddFileDialog.FileNames.Length; i++)
@@ -838,6 +841,7 @@ namespace Gui
 							fileListControl.listView.Items.Add(fileItem);
 						}
 					}
+					fileListControl.listView.EndUpdate();
 				}
 			}
 			else if (e.Button == toolBarButtonRemove)
@@ -1277,6 +1281,8 @@ namespace Gui
 				//対象外のファイルを保持する
 				List<string> lsstrNotTranslated = new List<string>();
 
+				// Laid out once at EndUpdate, as the Add button's rows are.
+				fileListControl.listView.BeginUpdate();
 				if (TranslatorType == Gui.Translator.TranslatorType.ToMdp)
 				{
 					for (int i = 0; i < files.Length; i++)
@@ -1340,6 +1346,7 @@ namespace Gui
 						fileListControl.listView.Items.Add(fileItem);
 					}
 				}
+				fileListControl.listView.EndUpdate();
 	
 				if(lsstrNotTranslated.Count > 0)
 				{
