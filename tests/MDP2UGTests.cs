@@ -151,9 +151,10 @@ namespace Tests
 		}
 
 		[Fact]
-		public void AboutNamesTheTranslator()
+		public void AboutNamesTheTranslatorAndTheHelpFileIsBesideTheProgram()
 		{
 			MDP2UGMain form = StartMDP2UG();
+			Assert.True(File.Exists(Path.Combine(Application.StartupPath, form.HelpFileName)));
 			Ui.WithModals(delegate { Ui.Click(form, "menuItemAbout"); }, delegate(Form about)
 			{
 				Assert.Equal("MDP2UG", ((AboutDialog)about).labelTranslator.Text);

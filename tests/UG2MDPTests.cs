@@ -122,9 +122,15 @@ namespace Tests
 			{
 				Get<RadioButton>(dialog, "radioButtonSat").Checked = true;
 				Assert.Equal(Path.Combine(dir, "b.sat"), Get<TextBox>(dialog, "textBoxOutputFile").Text);
+				Get<Button>(dialog, "buttonSetDefault").PerformClick();
+				Get<RadioButton>(dialog, "radioButtonMdp").Checked = true;
+				Get<Button>(dialog, "buttonDefault").PerformClick();
+				Assert.True(Get<RadioButton>(dialog, "radioButtonSat").Checked);
 				Get<Button>(dialog, "buttonOK").PerformClick();
 			});
 			Assert.Equal(ESaveType.Sat, ((ToMdpConfig)Rows(form)[1].FileNode.CnfData).SaveType);
+			Assert.Equal(ESaveType.Sat, form.ToMdpSaveOptionDialog.DefaultCnf.SaveType);
+			Assert.Equal(dir, form.ToMdpSaveOptionDialog.DefaultCnf.OutputPath);
 
 			Select(form, 0, 1);
 			Ui.WithModals(delegate { Ui.Click(form, "menuItemOutput"); }, delegate(Form dialog)
