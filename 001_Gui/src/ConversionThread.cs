@@ -68,18 +68,16 @@ namespace Gui
 			{
 				mainForm.ShowProgressBarCallback();
 			}
-			int counter = 0;
 			for (int i = 0; i < files.Count && !stopped; i++)
 			{
 				FileNodeListViewItem fileItem = (FileNodeListViewItem)files[i];
-				counter++;
 				if (fileItem.FileNode.ConversionStatus != EConversionStatus.NotYetConverted)
 				{
 					continue;
 				}
 				if (simpleWin)
 				{
-					int count = counter;
+					int count = i + 1;
 					mainForm.Invoke(new MethodInvoker(delegate
 					{
 						mainForm.SimpleDisplay.textBoxFileName.Text = fileItem.FileNode.InputFileName;
