@@ -148,6 +148,54 @@ namespace Tests
 				Assert.Equal(ESaveType.Mdz, ((ToMdpConfig)row.FileNode.CnfData).SaveType);
 				Assert.Equal(Path.GetFileName(row.FileNode.OutputFileName), row.SubItems[1].Text);
 			}
+
+			// Mixed kernel versions: each row keeps its own where none is used; the kernel format
+			// waits for one. A folder from a cancelled use is not applied.
+			((ToMdpConfig)Rows(form)[1].FileNode.CnfData).AcisVersion = 3;
+			form.ToMdpSaveOptionDialog.DefaultCnf.OutputPath = TempDir();
+			Ui.WithModals(delegate { Ui.Click(form, "menuItemOutput"); }, delegate(Form dialog)
+			{
+				Get<Button>(dialog, "buttonDefault").PerformClick();
+				Cancel(dialog);
+			});
+			Ui.WithModals(delegate { Ui.Click(form, "menuItemOutput"); }, delegate(Form dialog)
+			{
+				Get<Button>(dialog, "buttonOK").PerformClick();
+			});
+			Assert.Equal(new[] { 0, 3 }, Array.ConvertAll(Rows(form), r => ((ToMdpConfig)r.FileNode.CnfData).AcisVersion));
+			Assert.Equal(Path.Combine(dir, "b.mdz"), Rows(form)[1].FileNode.OutputFileName);
+			Ui.WithModals(delegate { Ui.Click(form, "menuItemOutput"); }, delegate(Form dialog)
+			{
+				Get<RadioButton>(dialog, "radioButtonSat").Checked = true;
+				Assert.False(Get<Button>(dialog, "buttonOK").Enabled);
+				Get<ComboBox>(dialog, "comboBoxAcisVersion").SelectedIndex = 2;
+				Assert.True(Get<Button>(dialog, "buttonOK").Enabled);
+				Get<Button>(dialog, "buttonOK").PerformClick();
+			});
+			Assert.Equal(new[] { 2, 2 }, Array.ConvertAll(Rows(form), r => ((ToMdpConfig)r.FileNode.CnfData).AcisVersion));
+
+			// An existing file picked to overwrite is deleted only by OK.
+			string existing = Path.Combine(dir, "old.sat");
+			File.WriteAllText(existing, "old");
+			Select(form, 0);
+			foreach (bool ok in new[] { false, true })
+			{
+				IAsyncResult shown = Ui.Begin(delegate { Ui.Click(form, "menuItemOutput"); });
+				Form options = Ui.NextModal(null);
+				Ui.Run(delegate { Later(options, Get<Button>(options, "buttonOutputFile").PerformClick); });
+				Form save = Ui.NextModal(options);
+				Ui.Run(delegate { OpenFiles(existing)(save); });
+				Ui.Closed(save);
+				Form box = Ui.NextModal(save);
+				Ui.Run(delegate { Message(Gui.ResourceManager.GetString("string.overwriteFile"))(box); });
+				Ui.Closed(box);
+				Ui.Run(delegate { if (ok) Get<Button>(options, "buttonOK").PerformClick(); else Cancel(options); });
+				Ui.End(shown);
+				Assert.Equal(!ok, File.Exists(existing));
+			}
+			Assert.Equal(existing, Rows(form)[0].FileNode.OutputFileName);
+			// The closed dialog owns the windows it opened; left to the finalizers, they end Mono in an error.
+			Ui.Run(form.ToMdpSaveOptionDialog.Dispose);
 		}
 
 		[Fact]
@@ -372,6 +420,11 @@ namespace Tests
 			Assert.Contains("logfile = 2;\r\nmessage = 1;\r\nsimple_win = 1;\r\nacis_ver = 1;\r\nfile_type = 1;\r\nsave_type = 2;\r\n", batch.Replace(Environment.NewLine, "\r\n"));
 			Assert.Contains("conv_as_blank = 1;", batch);
 			Assert.Contains("solid_entity = 1;", batch);
+			// The compressed package has a save type code of its own.
+			((ToMdpConfig)Rows(form)[0].FileNode.CnfData).SaveType = ESaveType.Mdz;
+			batch = File.ReadAllText(form.CreateBatchFile(Rows(form)[0]));
+			Assert.DoesNotContain("save_type = 1;", batch);
+			Assert.DoesNotContain("save_type = 2;", batch);
 		}
 
 		[Fact]

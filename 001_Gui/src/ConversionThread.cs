@@ -56,7 +56,13 @@ namespace Gui
 			{
 				if (engine != null && !engine.HasExited)
 				{
-					engine.Kill();
+					// The engine may end between the check and the kill; it is stopped either way.
+					try
+					{
+						engine.Kill();
+					}
+					catch (System.ComponentModel.Win32Exception) {}
+					catch (System.InvalidOperationException) {}
 				}
 			}
 		}

@@ -1467,6 +1467,7 @@ namespace Gui
 			// quoted: Mono takes quotes as part of the name, and a folder with spaces needs none.
 			process.StartInfo.FileName = Application.StartupPath + "/" + HelpFileName;
 			process.Start();
+			process.Dispose();
 		}
 		
 		private void menuItemExecuteConversion_Click(object sender, System.EventArgs e)

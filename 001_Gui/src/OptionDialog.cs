@@ -316,6 +316,7 @@ namespace Gui
 			process.StartInfo.UseShellExecute = true;	
 			process.StartInfo.FileName = Application.StartupPath + "/" + HelpFileName;
 			process.Start();			
+			process.Dispose();
 		}
 		
 	}

@@ -58,6 +58,8 @@ namespace Gui.ToMdp
 		private System.ComponentModel.Container components = null;
 
 		string TmpPath = "";
+		// An existing file that the user agreed to overwrite; it is deleted when OK is pressed.
+		string OverwriteFileName = "";
 
 		public ToMdpSaveOptionDialog()
 		{
@@ -165,6 +167,7 @@ namespace Gui.ToMdp
 			this.comboBoxAcisVersion.TabIndex = ((int)(resources.GetObject("comboBoxAcisVersion.TabIndex")));
 			this.comboBoxAcisVersion.Text = resources.GetString("comboBoxAcisVersion.Text");
 			this.comboBoxAcisVersion.Visible = ((bool)(resources.GetObject("comboBoxAcisVersion.Visible")));
+			this.comboBoxAcisVersion.SelectedIndexChanged += new System.EventHandler(this.comboBoxAcisVersion_SelectedIndexChanged);
 			// 
 			// label1
 			// 
@@ -563,8 +566,8 @@ namespace Gui.ToMdp
 		private void buttonOutputFile_Click(object sender, System.EventArgs e)
 		{
 			// The built-in overwrite prompt is off because this method asks itself. If the user
-			// agrees, the existing file is deleted. A failed delete is ignored, and the chosen
-			// name is kept either way.
+			// agrees, the existing file is deleted when OK is pressed. The chosen name is kept
+			// either way.
 			saveFileDialog.OverwritePrompt = false;
 			if (selectedFiles.Count == 1)
 			{
@@ -577,11 +580,7 @@ namespace Gui.ToMdp
 							this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
 						if (result == DialogResult.OK)
 						{
-							try
-							{
-								File.Delete(saveFileDialog.FileName);
-							}
-							catch {}
+							OverwriteFileName = saveFileDialog.FileName;
 						}
 					}
 				}
@@ -605,6 +604,8 @@ namespace Gui.ToMdp
 		public void FillParameters(ArrayList fileList)
 		{
 			selectedFiles = fileList;
+			TmpPath = "";
+			OverwriteFileName = "";
 			FileNode fileNode;
 			ToMdpConfig cnfData;
 			if (fileList.Count == 1)
@@ -622,7 +623,8 @@ namespace Gui.ToMdp
 				textBoxOutputFile.Enabled = false;
 				ToMdpConfig calcCnf = new ToMdpConfig();
 				// The combined settings start from the first file. The loop then resets each field
-				// that differs in any file, which also disables OK until the user picks a value.
+				// that differs in any file, which also disables OK until the user picks a value where
+				// one is needed.
 				calcCnf.AcisVersion = ((ToMdpConfig)(((FileNodeListViewItem)fileList[0]).FileNode.CnfData)).AcisVersion;
 				calcCnf.FileType = ((ToMdpConfig)(((FileNodeListViewItem)fileList[0]).FileNode.CnfData)).FileType;
 				calcCnf.SaveType = ((ToMdpConfig)(((FileNodeListViewItem)fileList[0]).FileNode.CnfData)).SaveType;
@@ -707,7 +709,7 @@ namespace Gui.ToMdp
 			}
 			if (cnfData.AcisVersion == ToMdpConfig.AcisVersions.Length)
 			{
-				comboBoxAcisVersion.SelectedText = "";
+				comboBoxAcisVersion.SelectedIndex = -1;
 			}
 			else
 			{
@@ -744,7 +746,8 @@ namespace Gui.ToMdp
 			{
 				buttonOK.Enabled = false;
 			}
-			if (comboBoxAcisVersion.SelectedText == null)
+			// Mixed versions need a version picked only where it is used, for the kernel format.
+			if (radioButtonSat.Checked == true && comboBoxAcisVersion.SelectedIndex == -1)
 			{
 				buttonOK.Enabled = false;
 			}
@@ -763,6 +766,14 @@ namespace Gui.ToMdp
 				// example, "C:\out\part.mdp" gives "C:\out\part.log".
 				fileNode.LogFileName = fi.FullName.Remove(fi.FullName.Length-fi.Extension.Length, fi.Extension.Length);
 				fileNode.LogFileName += ".log";
+				if (textBoxOutputFile.Text == OverwriteFileName)
+				{
+					try
+					{
+						File.Delete(OverwriteFileName);
+					}
+					catch {}
+				}
 			}				
 			else
 			{
@@ -827,7 +838,11 @@ namespace Gui.ToMdp
 						cnfData.FileType = EFileType.Binary;
 					}
 				}
-				cnfData.AcisVersion = comboBoxAcisVersion.SelectedIndex;
+				// With mixed versions and none picked, each file keeps its own.
+				if (comboBoxAcisVersion.SelectedIndex != -1)
+				{
+					cnfData.AcisVersion = comboBoxAcisVersion.SelectedIndex;
+				}
 			}
 		}
 
@@ -859,6 +874,11 @@ namespace Gui.ToMdp
 			radioButtonASCII.Checked = true;
 			radioButtonBinary.Checked = false;
 			ChangeOutputFilenameExtension();
+			EnableOKButton();
+		}
+
+		private void comboBoxAcisVersion_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
 			EnableOKButton();
 		}
 
@@ -946,7 +966,10 @@ namespace Gui.ToMdp
 				// encoding is shown.
 				defaultCnf.FileType = EFileType.ASCII;
 			}
-			defaultCnf.AcisVersion = comboBoxAcisVersion.SelectedIndex;
+			if (comboBoxAcisVersion.SelectedIndex != -1)
+			{
+				defaultCnf.AcisVersion = comboBoxAcisVersion.SelectedIndex;
+			}
 			// The output folder is only remembered as a default when a single file is being
 			// edited.
 			if (selectedFiles.Count == 1)
