@@ -8,7 +8,6 @@ namespace Gui
 	using System.Resources;
 	using System.Threading;
 	using System.Globalization;
-	using System.Text;
 	using System.Runtime.Serialization.Formatters.Binary;
 	using System.IO;
 	using System.Diagnostics;
@@ -906,7 +905,7 @@ namespace Gui
 					ArrayList files = new ArrayList();
 					for (int i = 0; i < fileListControl.listView.SelectedIndices.Count; i++)
 					{
-						files.Add((FileNodeListViewItem) fileListControl.listView.Items[fileListControl.listView.SelectedIndices[i]]);
+						files.Add(fileListControl.listView.Items[fileListControl.listView.SelectedIndices[i]]);
 					}
 					toMdpSaveOptionDialog.FillParameters(files);
 					if (toMdpSaveOptionDialog.ShowDialog() == DialogResult.OK)
@@ -924,8 +923,8 @@ namespace Gui
 							vali.SubItems.Clear();
 							vali.Text = vali.FileNode.InputFileNameShort;
 							vali.SubItems.Add(vali.FileNode.OutputFileNameShort);
-							vali.SubItems.Add(((Gui.Utils.EConversionStatus) vali.FileNode.ConversionStatus).ToString());
-							vali.ChangeConversionStatus((Gui.Utils.EConversionStatus) vali.FileNode.ConversionStatus);
+							vali.SubItems.Add(vali.FileNode.ConversionStatus.ToString());
+							vali.ChangeConversionStatus(vali.FileNode.ConversionStatus);
 						}
 					}
 				}
@@ -934,7 +933,7 @@ namespace Gui
 					ArrayList files = new ArrayList();
 					for (int i = 0; i < fileListControl.listView.SelectedIndices.Count; i++)
 					{
-						files.Add((FileNodeListViewItem) fileListControl.listView.Items[fileListControl.listView.SelectedIndices[i]]);
+						files.Add(fileListControl.listView.Items[fileListControl.listView.SelectedIndices[i]]);
 					}
 					fromMdpSaveOptionDialog.FillParameters(files);
 					if (fromMdpSaveOptionDialog.ShowDialog() == DialogResult.OK)
@@ -947,8 +946,8 @@ namespace Gui
 							vali.SubItems.Clear();
 							vali.Text = vali.FileNode.InputFileNameShort;
 							vali.SubItems.Add(vali.FileNode.OutputFileNameShort);
-							vali.SubItems.Add(((Gui.Utils.EConversionStatus) vali.FileNode.ConversionStatus).ToString());
-							vali.ChangeConversionStatus((Gui.Utils.EConversionStatus) vali.FileNode.ConversionStatus);
+							vali.SubItems.Add(vali.FileNode.ConversionStatus.ToString());
+							vali.ChangeConversionStatus(vali.FileNode.ConversionStatus);
 						}
 					}
 				}
@@ -1149,13 +1148,10 @@ namespace Gui
 		
 		private void TranslatorOutputCallback(string txt)
 		{
-			StringBuilder sb = new StringBuilder();
-			sb.Append(txt + "\r\n");
-			
 			// EM_REPLACESEL replaces the current selection, so the text goes in at the caret
 			// rather than always at the end. Unlike the other callbacks this one does not go
 			// through Invoke; the message goes straight to the handle captured in Convert.
-			InvokeDll.SendMessageString(pTB, (uint)InvokeDll.EM_REPLACESEL, 0, sb.ToString());
+			InvokeDll.SendMessageString(pTB, InvokeDll.EM_REPLACESEL, 0, txt + "\r\n");
 		}
 		
 		private void menuItemSimpleDisplay_Click(object sender, System.EventArgs e)
@@ -1484,10 +1480,8 @@ namespace Gui
 			{
 				cnvThread.StopConversionThread();
 
-				StringBuilder sb = new StringBuilder();
-				sb.Append(ResourceManager.GetString("string.conversionAborted") + "\r\n");
 				// The abort notice is written to the same log-box handle as engine output.
-				InvokeDll.SendMessageString(pTB, (uint)InvokeDll.EM_REPLACESEL, 0, sb.ToString());
+				InvokeDll.SendMessageString(pTB, InvokeDll.EM_REPLACESEL, 0, ResourceManager.GetString("string.conversionAborted") + "\r\n");
 			}
 		}
 

@@ -256,9 +256,9 @@ namespace UG2MDP
 			else
 				sw.WriteLine("simple_win = 2;");
 
-			// The enum value is shifted by one before writing, so an AcisVersion of 0 is written
+			// The version index is shifted by one before writing, so an AcisVersion of 0 is written
 			// as "acis_ver = 1;".
-			sw.WriteLine("acis_ver = " + ((Int32)(item.FileNode.CnfData as ToMdpConfig).AcisVersion+1).ToString() + ";");
+			sw.WriteLine("acis_ver = " + ((item.FileNode.CnfData as ToMdpConfig).AcisVersion+1).ToString() + ";");
 
 			if((item.FileNode.CnfData as ToMdpConfig).FileType == EFileType.Binary)
 				sw.WriteLine("file_type = 1;");

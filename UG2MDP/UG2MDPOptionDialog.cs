@@ -450,7 +450,7 @@ namespace UG2MDP
 			}
 			if (checkedFlag == false && uncheckedFlag == false)
 			{
-				checkBoxValidationAfterConversion.CheckState = CheckState.Indeterminate;;
+				checkBoxValidationAfterConversion.CheckState = CheckState.Indeterminate;
 			}
 		}
 
