@@ -267,7 +267,7 @@ namespace UG2MDP
 
 			if((item.FileNode.CnfData as ToMdpConfig).SaveType == ESaveType.Ascii)
 				sw.WriteLine("save_type = 1;");
-			else if((item.FileNode.CnfData as ToMdpConfig).SaveType == ESaveType.CompressedBinary)
+			else if((item.FileNode.CnfData as ToMdpConfig).SaveType == ESaveType.Mdz)
 				sw.WriteLine("save_type = 3;");
 			else
 				sw.WriteLine("save_type = 2;");

@@ -9,9 +9,7 @@ namespace Gui.Translator.ToMdp
 		Mdz,
 		Sat,
 		Sab,
-		Ascii,
-		// The compressed package is always binary.
-		CompressedBinary = Mdz
+		Ascii
 	}
 
 	public enum EFileType
